@@ -53,8 +53,11 @@ namespace UtcTester
 
 				Log("Releasing driver");
 				// Releasing the COM reference here ends the driver's lifetime promptly instead of
-				// waiting for finalization.
-				System.Runtime.InteropServices.Marshal.ReleaseComObject(driver);
+				// waiting for finalization; a .NET driver is a managed object with no COM reference.
+				if (System.Runtime.InteropServices.Marshal.IsComObject(driver))
+				{
+					System.Runtime.InteropServices.Marshal.ReleaseComObject(driver);
+				}
 
 				Log("Press any key to exit");
 				Console.ReadKey();
